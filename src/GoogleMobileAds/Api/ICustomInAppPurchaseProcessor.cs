@@ -1,0 +1,12 @@
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// App-implemented handler that receives each custom in-app purchase.
+    /// </summary>
+    public interface ICustomInAppPurchaseProcessor
+    {
+        void ProcessInAppPurchase(ICustomInAppPurchase purchase);
+    }
+}
