@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game through the example's host, as a new start of the program with a PlayerPrefs
+/// file of the test's own, and catches what it prints.
+/// </summary>
+public abstract class Play : IDisposable {
+	readonly string prefs = Path.Combine (Path.GetTempPath (), Guid.NewGuid () + ".txt");
+	readonly TextWriter console = Console.Out;
+	protected readonly StringWriter output = new StringWriter ();
+	protected Host host;
+
+	// saved: the PlayerPrefs the run finds, as "Key=value Key=value".
+	protected void Start (string scene, string saved = "") {
+		File.WriteAllText (prefs, saved.Replace (' ', '\n'));
+		foreach (FieldInfo f in typeof (Global).GetFields (BindingFlags.Public | BindingFlags.Static)) {
+			f.SetValue (null, 0);
+		}
+		Console.SetOut (output);
+		host = new Host (scene, prefs);
+	}
+
+	protected int Saved (string key) {
+		string line = File.ReadAllLines (prefs).FirstOrDefault (l => l.StartsWith (key + "="));
+		return line == null ? 0 : int.Parse (line.Substring (key.Length + 1));
+	}
+
+	protected string Scene { get { return host.Look ().Split ('\n')[0]; } }
+
+	protected static string Text (string name) {
+		return GameObject.Find (name).GetComponent<Text> ().text;
+	}
+
+	protected static bool Flag (string name, string flag) {
+		return GameObject.Find (name).GetComponent<Animator> ().GetBool (flag);
+	}
+
+	public void Dispose () {
+		Console.SetOut (console);
+		File.Delete (prefs);
+	}
+}
