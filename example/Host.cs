@@ -107,6 +107,11 @@ public class Host {
 			}
 			s.AppendLine (a.name + " animator: " + string.Join (" ", on));
 		}
+		foreach (string backdrop in new string[] { "Greensrart", "Sandmap" }) {
+			if (GameObject.Find (backdrop)) {
+				s.AppendLine ("Backdrop " + backdrop);
+			}
+		}
 		GameObject elc = GameObject.Find ("elc");
 		if (elc) {
 			s.AppendLine ("elc at " + elc.transform.position);
