@@ -43,6 +43,13 @@ public AudioSource audio;
 	void Start ()
 	{
 	
+	// Persisted values default to 0 when missing, so a fresh install starts with no credits,
+	// English, muted, and nothing bought.
+	Global.MaxScore = PlayerPrefs.GetInt("MaxScore");
+	Global.Volume = PlayerPrefs.GetInt("Volume");
+	Global.Money = PlayerPrefs.GetInt("Money");
+	Global.Lang = PlayerPrefs.GetInt("Lang");
+	
 	if(Global.Volume == 0)
 	{
 	VolumeRU.isOn = false;
@@ -55,12 +62,6 @@ public AudioSource audio;
 	}
 	
 	
-	// Persisted values default to 0 when missing, so a fresh install starts with no credits,
-	// English, muted, and nothing bought.
-	Global.MaxScore = PlayerPrefs.GetInt("MaxScore");
-	Global.Volume = PlayerPrefs.GetInt("Volume");
-	Global.Money = PlayerPrefs.GetInt("Money");
-	Global.Lang = PlayerPrefs.GetInt("Lang");
 		
 	// Lang 1 is Russian. Flipping RuLang switches the animator to the Russian panel.
 	if(Global.Lang == 1)
