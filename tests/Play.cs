@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -36,12 +35,46 @@ public abstract class Play : IDisposable {
 
 	protected string Scene { get { return host.Look ().Split ('\n')[0]; } }
 
+	protected static GameObject Find (string name) {
+		return GameObject.Find (name);
+	}
+
+	// Puts the fighter at x, y; x -5 is a free lane between the left wall and the targets.
+	protected static void Put (float x, float y) {
+		Find ("elc").transform.position = new Vector3 (x, y, 0);
+	}
+
+	// The first target of the level, in its lowest row.
+	protected static GameObject Target () {
+		return GameObject.FindGameObjectsWithTag ("Respawn")[0];
+	}
+
+	// A frame for the level to be built, then the fighter put on the first target's cibe.
+	protected void Crash () {
+		host.Wait (1 / 60f);
+		Find ("elc").transform.position = Find ("Cibe1(Clone)").transform.position;
+		host.Wait (1 / 60f);
+	}
+
+	// The OnGUI build's way into test rot with the Luchs bought: map, tank, launch, a frame there.
+	protected void Launch () {
+		host.Tap ("В бой!");
+		host.Tap ("GreenMap");
+		host.Tap ("LuchCheckS");
+		host.Tap ("В бой!");
+		host.Wait (1 / 60f);
+	}
+
+	protected static int Count (string name) {
+		return GameObject.FindGameObjectsWithTag ("Untagged").Count (g => g.name == name);
+	}
+
 	protected static string Text (string name) {
-		return GameObject.Find (name).GetComponent<Text> ().text;
+		return Find (name).GetComponent<Text> ().text;
 	}
 
 	protected static bool Flag (string name, string flag) {
-		return GameObject.Find (name).GetComponent<Animator> ().GetBool (flag);
+		return Find (name).GetComponent<Animator> ().GetBool (flag);
 	}
 
 	public void Dispose () {

@@ -18,8 +18,9 @@ namespace UnityEngine {
 		}
 
 		public static void ShowLeaderboardUI () {
+			Console.WriteLine ("Leaderboards:");
 			foreach (KeyValuePair<string, long> board in boards) {
-				Console.WriteLine ("Leaderboard " + board.Key + ": " + board.Value);
+				Console.WriteLine (board.Key + ": " + board.Value);
 			}
 		}
 	}
