@@ -165,10 +165,11 @@ public class Host {
 		}
 	}
 
-	static void Set (object script, string field, object value) {
+	// Sets the script's field of that name, where it has one, to what make gives.
+	static void Set (object script, string field, Func<object> make) {
 		FieldInfo f = script.GetType ().GetField (field);
 		if (f != null) {
-			f.SetValue (script, value);
+			f.SetValue (script, make ());
 		}
 	}
 
@@ -240,12 +241,14 @@ public class Host {
 		elc.AddComponent<Collider2D> ();
 		elc.AddComponent<Animator> ();
 		T player = elc.AddComponent<T> ();
-		Set (player, "elc", elc);
-		Set (player, "aim", new GameObject ("aim"));
-		GameObject aimRed = new GameObject ("aimRed");
-		aimRed.SetActive (false);
-		Set (player, "aimRed", aimRed);
-		Set (player, "CanAnim", new GameObject ("CanAnim").AddComponent<Animator> ());
+		Set (player, "elc", () => elc);
+		Set (player, "aim", () => new GameObject ("aim"));
+		Set (player, "aimRed", () => {
+			GameObject red = new GameObject ("aimRed");
+			red.SetActive (false);
+			return red;
+		});
+		Set (player, "CanAnim", () => new GameObject ("CanAnim").AddComponent<Animator> ());
 		Fill (player);
 		if (player is rotate r) {
 			Control ("Restart", null, r.RestartButton);

@@ -13,19 +13,13 @@ namespace UnityEngine {
 			return o != null && !(o is Component c ? c.gameObject : o).destroyed;
 		}
 
-		// Clones the GameObject of original, with its components and children, into the scene.
-		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
-			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-			GameObject copy = Clone (source, null);
+		// Clones the GameObject of original, with its components and children, into the scene, and
+		// gives back the clone's counterpart of original.
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Component {
+			GameObject copy = Clone (original.gameObject, null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			if (original is GameObject) {
-				return copy as T;
-			}
-			if (original is Transform) {
-				return copy.transform as T;
-			}
-			return copy.components[source.components.IndexOf (original as Component)] as T;
+			return original is Transform ? copy.transform as T : copy.components[original.gameObject.components.IndexOf (original)] as T;
 		}
 
 		static GameObject Clone (GameObject source, Transform parent) {
