@@ -57,23 +57,22 @@ public class Host {
 
 	// Taps the centre of the button or toggle of the last frame with that text, or else that
 	// style name, then runs a frame.
-	public bool Tap (string text) {
+	public void Tap (string text) {
 		GUIControl c = GUI.drawn.Find (d => d.kind != "Label" && d.text.Trim () == text) ?? GUI.drawn.Find (d => d.kind != "Label" && d.style == text);
 		if (c == null) {
 			Console.WriteLine ("Nothing to tap called " + text);
-			return false;
+			return;
 		}
 		GUI.tap = new Vector3 (c.rect.x + c.rect.width / 2, c.rect.y + c.rect.height / 2, 0);
 		SceneManager.Frame ();
-		return true;
 	}
 
 	// Flips a toggle and runs its handler, or runs a button's, then runs a frame.
-	public bool Press (string name) {
+	public void Press (string name) {
 		KeyValuePair<Toggle, Action> control;
 		if (!controls.TryGetValue (name, out control)) {
 			Console.WriteLine ("Nothing to press called " + name);
-			return false;
+			return;
 		}
 		if (control.Key != null) {
 			control.Key.isOn = !control.Key.isOn;
@@ -84,7 +83,6 @@ public class Host {
 			Console.WriteLine (e);
 		}
 		SceneManager.Frame ();
-		return true;
 	}
 
 	public string Look () {
