@@ -8,7 +8,7 @@ public class LuchsrotateTests : Play {
 		host.Press ("LuchsT");
 		host.Press ("Play");
 		Assert.Equal ("test rot", Scene);
-		Put (-5, 300);
+		Put (-5, 301);
 		host.Wait (1 / 60f);
 		host.Press ("Menu");
 		Assert.Equal ("TestUI", Scene);

@@ -65,6 +65,19 @@ public abstract class Play : IDisposable {
 		host.Wait (1 / 60f);
 	}
 
+	// From the start the fighter falls away from the first row's target, the nearest, so a hold
+	// latches it at once; the target turns and carries the fighter round.
+	protected void HoldLatchesAndSwings () {
+		Transform target = Target ().transform;
+		float turn = target.rotation.eulerAngles.z;
+		Vector3 start = Find ("elc").transform.position;
+		host.Hold (1);
+		Transform elc = Find ("elc").transform;
+		Assert.Same (target, elc.parent);
+		Assert.NotEqual (turn, target.rotation.eulerAngles.z);
+		Assert.NotEqual (start.x, elc.position.x);
+	}
+
 	protected static int Count (string name) {
 		return GameObject.FindGameObjectsWithTag ("Untagged").Count (g => g.name == name);
 	}

@@ -3,13 +3,20 @@ using Xunit;
 
 public class RotateluchTests : Play {
 	[Fact]
+	public void AHeldFingerLatchesTheFallingFighterOntoTheNearestTargetAndSwingsIt () {
+		Start ("Menu", "PriceLuchCheck=1");
+		Launch ();
+		HoldLatchesAndSwings ();
+	}
+
+	[Fact]
 	public void TheDeathScreenAddsTheScoreToTheCreditsAndReportsTheRecord () {
 		Start ("Menu", "PriceLuchCheck=1 MaxScore=3");
 		Launch ();
 		Assert.Equal ("test rot", Scene);
 		Assert.Contains ("Label Кредиты:0", host.Look ());
 		Social.localUser.Authenticate (success => { });
-		Put (-5, 200);
+		Put (-5, 201);
 		host.Wait (0.05f);
 		Assert.Contains ("Label Кредиты:10", host.Look ());
 		Crash ();
@@ -20,7 +27,7 @@ public class RotateluchTests : Play {
 		Assert.Equal (10, Saved ("Money"));
 		Assert.Equal (10, Saved ("MaxScore"));
 		Assert.Equal (10, Social.boards["YOUR_LEADERBOARD_ID"]);
-		Put (-5, 300);
+		Put (-5, 301);
 		Crash ();
 		host.Tap ("Меню");
 		Assert.Equal ("Menu", Scene);

@@ -8,7 +8,7 @@ public class rotateTests : Play {
 		Start ("test", "SCH=1");
 		Put (-5, -20);
 		host.Wait (2);
-		Assert.Equal (70, Find ("elc").transform.position.y, 2);
+		Assert.Equal (69.67, Find ("elc").transform.position.y, 2);
 		Assert.Equal ("Score: 3", Text ("ScoreENG1"));
 		Assert.Equal ("Credits:0+3", Text ("CreditENG"));
 		Vector3 elc = Find ("elc").transform.position;
@@ -34,7 +34,7 @@ public class rotateTests : Play {
 		Assert.True (Flag ("CanAnim", "Tutor"));
 		Put (17.5f, -40);
 		host.Wait (0.5f);
-		Assert.Equal (-40, Find ("elc").transform.position.y);
+		Assert.InRange (Find ("elc").transform.position.y, -40.1f, -40);
 		Assert.Equal (0, Global.Death);
 		host.Press ("TutorialComplete");
 		Assert.False (Flag ("CanAnim", "Tutor"));
@@ -67,7 +67,7 @@ public class rotateTests : Play {
 		Assert.Equal ("test", Scene);
 		Assert.Equal (20, Saved ("Money"));
 		Assert.Equal (10, Saved ("MaxScore"));
-		Put (-5, 100);
+		Put (-5, 101);
 		host.Wait (1 / 60f);
 		Time.timeScale = 0;
 		host.Press ("Menu");

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	// Moves its object by velocity each physics step.
+	// Gains gravity unless kinematic, and moves its object by velocity, each physics step.
 	public class Rigidbody2D : Component {
 		public Vector3 velocity;
 		public bool isKinematic;

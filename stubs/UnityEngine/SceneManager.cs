@@ -114,10 +114,14 @@ namespace UnityEngine.SceneManagement {
 			}
 		}
 
-		// Moves bodies by their velocity, then tells the scripts of both sides of each overlap
+		// Gives bodies that are not kinematic Unity's default 2D gravity, moves every body by its
+		// velocity, then tells the scripts of both sides of each overlap
 		// of a body's collider with another collider.
 		static void Step () {
 			foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D> ()) {
+				if (!body.isKinematic) {
+					body.velocity += new Vector3 (0, -9.81f, 0) * Time.deltaTime;
+				}
 				body.transform.position += body.velocity * Time.deltaTime;
 			}
 			List<Collider2D> colliders = Object.FindObjectsOfType<Collider2D> ();
