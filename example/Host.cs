@@ -56,7 +56,8 @@ public class Host {
 	}
 
 	// Taps the centre of the button or toggle of the last frame with that text, or else that
-	// style name, then runs a frame.
+	// style name, then runs the frame that takes the tap and one more, as a lifted finger gives
+	// the screen it opens time to be drawn.
 	public void Tap (string text) {
 		GUIControl c = GUI.drawn.Find (d => d.kind != "Label" && d.text.Trim () == text) ?? GUI.drawn.Find (d => d.kind != "Label" && d.style == text);
 		if (c == null) {
@@ -65,6 +66,7 @@ public class Host {
 		}
 		GUI.tap = new Vector3 (c.rect.x + c.rect.width / 2, c.rect.y + c.rect.height / 2, 0);
 		SceneManager.Frame ();
+		Wait (1 / 60f);
 	}
 
 	// Flips a toggle and runs its handler, or runs a button's, then runs a frame.
@@ -110,9 +112,11 @@ public class Host {
 				s.AppendLine ("Backdrop " + backdrop);
 			}
 		}
-		GameObject elc = GameObject.Find ("elc");
-		if (elc) {
-			s.AppendLine ("elc at " + elc.transform.position);
+		foreach (string name in new string[] { "elc", "Camera" }) {
+			GameObject go = GameObject.Find (name);
+			if (go) {
+				s.AppendLine (name + " at " + go.transform.position);
+			}
 		}
 		return s.ToString ();
 	}

@@ -10,7 +10,6 @@ public class MenuTests : Play {
 		host.Tap ("GreenMap");
 		Assert.Contains ("Button Не готов!", host.Look ());
 		host.Tap ("ElcCheckS");
-		host.Wait (1 / 60f);
 		Assert.DoesNotContain ("Не готов!", host.Look ());
 		host.Tap ("В бой!");
 		Assert.Equal ("test", Scene);
@@ -31,7 +30,6 @@ public class MenuTests : Play {
 		host.Tap ("В бой!");
 		host.Tap ("SandPrice");
 		host.Tap ("LuchPrice");
-		host.Wait (1 / 60f);
 		string screen = host.Look ();
 		Assert.Contains ("Label Кредиты: 50", screen);
 		Assert.Contains ("Toggle [SandMap] False", screen);
@@ -44,17 +42,14 @@ public class MenuTests : Play {
 	public void SoundLanguageAndExit () {
 		Start ("Menu");
 		host.Tap ("VolumeT");
-		host.Wait (1 / 60f);
 		Assert.Equal (1, Saved ("Volume"));
 		Assert.True (Find ("Menu").GetComponent<AudioSource> ().mute);
 		host.Tap ("VolumeF");
 		Assert.Equal (0, Saved ("Volume"));
 		host.Tap ("Язык: RU");
-		host.Wait (1 / 60f);
 		Assert.Equal (2, Saved ("Lang"));
 		Assert.Contains ("Button Battle!", host.Look ());
 		host.Tap ("Language: EN");
-		host.Wait (1 / 60f);
 		Assert.Equal (1, Saved ("Lang"));
 		host.Tap ("Выход");
 		Assert.False (Application.isPlaying);
@@ -67,16 +62,13 @@ public class MenuTests : Play {
 		Assert.Contains ("Button Рекорд: 42", host.Look ());
 		Assert.DoesNotContain ("Показать", host.Look ());
 		host.Tap ("Рейтинг игроков");
-		host.Wait (1 / 60f);
-		Assert.True (Social.localUser.authenticated);
+		Assert.Contains ("You've successfully logged in", output.ToString ());
 		host.Tap ("Показать");
 		Assert.Contains ("Leaderboards:", output.ToString ());
 		host.Tap ("В меню");
-		host.Wait (1 / 60f);
 		host.Tap ("Helper");
 		Assert.Contains ("Label Удерживайте палец на", host.Look ());
 		host.Tap ("button");
-		host.Wait (1 / 60f);
 		Assert.Contains ("Button В бой!", host.Look ());
 	}
 }

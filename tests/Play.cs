@@ -56,13 +56,12 @@ public abstract class Play : IDisposable {
 		host.Wait (1 / 60f);
 	}
 
-	// The OnGUI build's way into test rot with the Luchs bought: map, tank, launch, a frame there.
+	// The OnGUI build's way into test rot with the Luchs bought: map, tank, launch.
 	protected void Launch () {
 		host.Tap ("В бой!");
 		host.Tap ("GreenMap");
 		host.Tap ("LuchCheckS");
 		host.Tap ("В бой!");
-		host.Wait (1 / 60f);
 	}
 
 	// From the start the fighter falls away from the first row's target, the nearest, so a hold

@@ -48,7 +48,6 @@ public class RotateluchTests : Play {
 		host.Tap ("Pause");
 		Assert.Contains ("Button Продолжить", host.Look ());
 		host.Tap ("Продолжить");
-		host.Wait (1 / 60f);
 		Assert.Contains ("Button [Pause]", host.Look ());
 		Assert.Equal (1, Time.timeScale);
 		host.Tap ("Pause");
