@@ -115,8 +115,8 @@ namespace UnityEngine.SceneManagement {
 		}
 
 		// Gives bodies that are not kinematic Unity's default 2D gravity, moves every body by its
-		// velocity, then tells the scripts of both sides of each overlap
-		// of a body's collider with another collider.
+		// velocity, then tells the scripts of both sides of each overlap of a body's collider with
+		// another collider.
 		static void Step () {
 			foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D> ()) {
 				if (!body.isKinematic) {
