@@ -56,6 +56,9 @@ private string bannerId = "ca-app-pub-0000000000000000/1111111111";
       
 	}
 	public void LoadIntBanner(){
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(adUnitId);
 		 // Create an empty ad request.
         var request = new AdRequest.Builder().Build();

@@ -273,12 +273,10 @@ public class Luchsrotate : MonoBehaviour {
         }
         
         
-        // Global.Death stays 1 until a button resets it, so the "Death" bool is toggled every
-        // frame meanwhile.
+        // Global.Death stays 1 until a button resets it, so the "Death" bool stays set meanwhile.
         if (Global.Death == 1) {
         	CanAnim.enabled = true;
-			bool boolValue = CanAnim.GetBool ("Death");
-			CanAnim.SetBool("Death", !boolValue);
+			CanAnim.SetBool("Death", true);
 		
 		}
 		

@@ -476,11 +476,6 @@ public class Rotateluch : MonoBehaviour {
         {
             Time.timeScale = 0f;
             paused = true;
-        } 
-        else
-        {
-            Time.timeScale = 1f;
-            paused = false;
         }
 		
 	  

@@ -108,20 +108,18 @@ public AudioSource audio;
 	{
 	_animator.enabled = true;
 	bool IsOpenState = _animator.GetBool("IsOpen");
-	// Animator flags are toggled, not set, so each call flips the state and two calls cancel out.
+	// IsOpen is toggled, not set, so each call flips the menu and two calls cancel out.
 	_animator.SetBool ("IsOpen", !IsOpenState);
 	// Reapplies the already-bought state to the buy buttons when the menu opens.
 	if(PriceLuchCheck == 1)
 	{
 	_animator.enabled = true;
-	bool IsBuyState1 = _animator.GetBool("BuyLuchs");
-	_animator.SetBool ("BuyLuchs", !IsBuyState1);
+	_animator.SetBool ("BuyLuchs", true);
 	}
 	if(PriceSandCheck == 1)
 	{
 	_animator.enabled = true;
-	bool IsBuyState2 = _animator.GetBool("BuySand");
-	_animator.SetBool ("BuySand", !IsBuyState2);
+	_animator.SetBool ("BuySand", true);
 	}
 	}
 	

@@ -324,8 +324,7 @@ public class rotate : MonoBehaviour {
 		// При смерте самолету Включается меню с анимации 
 		if (Global.Death == 1) {
 			CanAnim.enabled = true;
-			var flag = CanAnim.GetBool ("Death");
-			CanAnim.SetBool ("Death", !flag);
+			CanAnim.SetBool ("Death", true);
 		}
 	}
 

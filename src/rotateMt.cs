@@ -321,9 +321,6 @@ public class rotateMt : MonoBehaviour {
 			if (!paused) {
 				Time.timeScale = 0;
 				paused = true;
-			}else{
-				Time.timeScale = 1;
-				paused = false;
 			}
 
 			// Кнопка Продолжить

@@ -46,6 +46,10 @@ public class RotateluchTests : Play {
 
 	void PauseContinuePauseExit () {
 		host.Tap ("Pause");
+		Vector3 paused = Find ("elc").transform.position;
+		host.Wait (1);
+		Assert.Equal (0, Time.timeScale);
+		Assert.Equal (paused, Find ("elc").transform.position);
 		Assert.Contains ("Button Продолжить", host.Look ());
 		host.Tap ("Продолжить");
 		Assert.Contains ("Button [Pause]", host.Look ());

@@ -71,6 +71,8 @@ public class TestUITests : Play {
 		host.Press ("SandBuy");
 		Assert.Equal ("Credits:50", Text ("CreditENG"));
 		Assert.True (Flag ("TestUI", "BuyLuchs") && Flag ("TestUI", "BuySand"));
+		host.Press ("Battle");
+		Assert.True (Flag ("TestUI", "BuyLuchs") && Flag ("TestUI", "BuySand"));
 		Assert.Equal (50, Saved ("Money"));
 		Assert.Equal (1, Saved ("PriceLuchCheck"));
 		Assert.Equal (1, Saved ("PriceSandCheck"));

@@ -43,6 +43,8 @@ public class rotateTests : Play {
 		Assert.Equal (1, Global.Death);
 		Assert.True (Flag ("CanAnim", "Death"));
 		Assert.True (Flag ("elc", "Bang"));
+		host.Wait (1 / 60f);
+		Assert.True (Flag ("CanAnim", "Death"));
 	}
 
 	[Fact]

@@ -51,6 +51,11 @@ namespace GoogleMobileAds.Api {
 			Console.WriteLine ("Interstitial " + adUnitId + " shown");
 			loaded = false;
 		}
+
+		// Releases the ad; it can no longer be shown.
+		public void Destroy () {
+			loaded = false;
+		}
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs {
