@@ -86,8 +86,7 @@ public class Generation : MonoBehaviour
 			
 			 if (i < 150)
             {
-                Transform obj;
-                obj = (Transform)Instantiate(dec, new Vector3(dy, i * 35 + dx, 1), Quaternion.identity);
+                Instantiate(dec, new Vector3(dy, i * 35 + dx, 1), Quaternion.identity);
             }
 			
 			// Map 1 keeps the green backdrop and map 2 the sand one; any other value keeps both
@@ -98,15 +97,13 @@ public class Generation : MonoBehaviour
                 Destroy(Sandmap);
                 if (i < 310)
                 {
-                    Transform obj;
                     // Wall tiles at x -10 and 45, every 40 units up, while i stays below 310.
-                    obj = (Transform)Instantiate(terr, new Vector3(-10, i * 20 + 20, 2), Quaternion.identity);
+                    Instantiate(terr, new Vector3(-10, i * 20 + 20, 2), Quaternion.identity);
                 }
                 
                   if (i < 310)
                 {
-                    Transform obj;
-                    obj = (Transform)Instantiate(terr, new Vector3(45, i * 20 + 20, 2), Quaternion.identity);
+                    Instantiate(terr, new Vector3(45, i * 20 + 20, 2), Quaternion.identity);
                 }
             }
 
@@ -116,39 +113,32 @@ public class Generation : MonoBehaviour
                 Destroy(Greensrart);
                 if (i < 310)
                 {
-                    Transform obj;
-                    obj = (Transform)Instantiate(terrs, new Vector3(-10, i * 20 +20, 2), Quaternion.identity);
+                    Instantiate(terrs, new Vector3(-10, i * 20 +20, 2), Quaternion.identity);
                 }
                 
                 if (i < 310)
                 {
-                    Transform obj;
-                    obj = (Transform)Instantiate(terrs, new Vector3(45, i * 20 +20, 2), Quaternion.identity);
+                    Instantiate(terrs, new Vector3(45, i * 20 +20, 2), Quaternion.identity);
                 }
             }
 		
 		
 			
 			if (p >= 0 && p < 1) {
-				Transform obj;
-				obj = (Transform)Instantiate(prefab1, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
+				Instantiate(prefab1, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
 			}
 			if (p >= 1 && p < 2) {
-				Transform obj;
-				obj = (Transform)Instantiate(prefab2, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
+				Instantiate(prefab2, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
 			}
 			if (p >= 2 && p < 3) {
-				Transform obj;
-				obj = (Transform)Instantiate(prefab3, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
+				Instantiate(prefab3, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
 			}
 			if (p >= 3 ) {
-				Transform obj;
-				obj = (Transform)Instantiate(prefab4, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
+				Instantiate(prefab4, new Vector3(y, i * 11 + x, 0), Quaternion.Euler(0, 0, z));
 			}
 		
-			Transform obj2;
 			// Every target gets a cibe at the same spot, so each one also has its deadly collider.
-			obj2 = (Transform)Instantiate(cibe, new Vector3(y, i * 11 + x, 0), Quaternion.identity);
+			Instantiate(cibe, new Vector3(y, i * 11 + x, 0), Quaternion.identity);
 
 
 
@@ -157,13 +147,11 @@ public class Generation : MonoBehaviour
 		if (p > 1)
 			{
 			
-			Transform obj3;
-            obj3 = (Transform)Instantiate(SmokeKV2, new Vector3(smx, i * 80 + smy, 1), Quaternion.Euler(0, 0, z));
+            Instantiate(SmokeKV2, new Vector3(smx, i * 80 + smy, 1), Quaternion.Euler(0, 0, z));
 			} else
 			{
 			
-			Transform obj3;
-            obj3 = (Transform)Instantiate(SmokeTiger, new Vector3(smx, i * 80 + smy, 1), Quaternion.Euler(0, 0, z));
+            Instantiate(SmokeTiger, new Vector3(smx, i * 80 + smy, 1), Quaternion.Euler(0, 0, z));
 			}
 
 		}
@@ -171,14 +159,12 @@ public class Generation : MonoBehaviour
 		if (p > 1)
 			{
 			
-			Transform obj4;
-            obj4 = (Transform)Instantiate(SmokeKV2, new Vector3(smxRight, i * 120 + smyRight, 1), Quaternion.Euler(0, 0, z));
+            Instantiate(SmokeKV2, new Vector3(smxRight, i * 120 + smyRight, 1), Quaternion.Euler(0, 0, z));
     
 			} else
 			{
 			
-			Transform obj4;
-            obj4 = (Transform)Instantiate(SmokeTiger, new Vector3(smxRight, i * 120 + smyRight, 1), Quaternion.Euler(0, 0, z));
+            Instantiate(SmokeTiger, new Vector3(smxRight, i * 120 + smyRight, 1), Quaternion.Euler(0, 0, z));
        	
 			}
 
