@@ -200,10 +200,10 @@ public class rotate : MonoBehaviour {
 			// distance grows past the smallest value seen, meaning it has passed its closest
 			// point.
 			if (Input.GetTouch (0).phase == TouchPhase.Moved || Input.GetTouch (0).phase == TouchPhase.Stationary || bang) {
-				float a = elc.transform.position.x;
-				float b = elc.transform.position.y; 
-				float c = closest.transform.position.x; 
-				float e = closest.transform.position.y; 
+				float elcX = elc.transform.position.x;
+				float elcY = elc.transform.position.y; 
+				float cibX = closest.transform.position.x; 
+				float cibY = closest.transform.position.y; 
 				maxdist = Vector3.Distance(transform.position, closest.transform.position); 
 				if (maxdist <= mindist) 
 				{ 
@@ -213,38 +213,38 @@ public class rotate : MonoBehaviour {
 					// direction, and acces lets only the first matching rule per touch decide.
 					// Example: above and left of the target, z 0–45 or 225–360 gives Rot 1, and
 					// 46–224 gives Rot 2.
-					if (b >= e && a < c) {
+					if (elcY >= cibY && elcX < cibX) {
 						if (elc.transform.rotation.eulerAngles.z <= 45 && acces) { 
 							Rot = 1; 
 							acces = false; 
 						} 
 					}
-					if (b >= e && a < c) {
+					if (elcY >= cibY && elcX < cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 225 && acces) { 
 							Rot = 1; 
 							acces = false; 
 						} 
 					}
-					if (b >= e && a < c) {
+					if (elcY >= cibY && elcX < cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 46 && acces) { 
 							Rot = 2; 
 							acces = false; 
 						} 
 					}
 
-					if (b >= e && a > c) {
+					if (elcY >= cibY && elcX > cibX) {
 						if (elc.transform.rotation.eulerAngles.z <= 125 && acces) { 
 							Rot = 2; 
 							acces = false; 
 						} 
 					} 
-					if (b >= e && a > c) {
+					if (elcY >= cibY && elcX > cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 325 && acces) { 
 							Rot = 2; 
 							acces = false; 
 						} 
 					} 
-					if (b >= e && a > c) {
+					if (elcY >= cibY && elcX > cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 126 && acces) { 
 							Rot = 1; 
 							acces = false; 
@@ -252,37 +252,37 @@ public class rotate : MonoBehaviour {
 					}
 
 
-					if (b < e && a < c) {
+					if (elcY < cibY && elcX < cibX) {
 						if (elc.transform.rotation.eulerAngles.z <= 125 && acces) { 
 							Rot = 1; 
 							acces = false; 
 						} 
 					}
-					if (b < e && a < c) {
+					if (elcY < cibY && elcX < cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 325 && acces) { 
 							Rot = 1; 
 							acces = false; 
 						} 
 					}
-					if (b < e && a < c) {
+					if (elcY < cibY && elcX < cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 126 && acces) { 
 							Rot = 2; 
 							acces = false; 
 						} 
 					}
-					if (b < e && a > c) {
+					if (elcY < cibY && elcX > cibX) {
 						if (elc.transform.rotation.eulerAngles.z <= 45 && acces) { 
 							Rot = 2; 
 							acces = false; 
 						} 
 					} 
-					if (b < e && a > c) {
+					if (elcY < cibY && elcX > cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 225 && acces) { 
 							Rot = 2; 
 							acces = false; 
 						} 
 					} 
-					if (b < e && a > c) {
+					if (elcY < cibY && elcX > cibX) {
 						if (elc.transform.rotation.eulerAngles.z >= 46 && acces) { 
 							Rot = 1; 
 							acces = false; 

@@ -88,10 +88,10 @@ public class rotateMt : MonoBehaviour {
 		}
 
 		if (Input.GetKey (KeyCode.Space)||bang) {
-			float a = elc.transform.position.x;
-			float b = elc.transform.position.y; 
-			float c = closest.transform.position.x; 
-			float e = closest.transform.position.y; 
+			float elcX = elc.transform.position.x;
+			float elcY = elc.transform.position.y; 
+			float cibX = closest.transform.position.x; 
+			float cibY = closest.transform.position.y; 
 			// Latching waits until the distance starts growing past the smallest value seen.
 			maxdist = Vector3.Distance(transform.position, closest.transform.position); 
 			if (maxdist <= mindist) 
@@ -101,38 +101,38 @@ public class rotateMt : MonoBehaviour {
 				// The quadrant and z angle pick the spin direction, and the first matching rule
 				// wins per press. Above and right of the target, z 0–125 or 325–360 gives Rot 2,
 				// and 126–324 gives Rot 1.
-				if (b >= e && a < c) {
+				if (elcY >= cibY && elcX < cibX) {
 					if (elc.transform.rotation.eulerAngles.z <= 45 && acces) { 
 						Rot = 1; 
 						acces = false; 
 					} 
 				}
-				if (b >= e && a < c) {
+				if (elcY >= cibY && elcX < cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 225 && acces) { 
 						Rot = 1; 
 						acces = false; 
 					} 
 				}
-				if (b >= e && a < c) {
+				if (elcY >= cibY && elcX < cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 46 && acces) { 
 						Rot = 2; 
 						acces = false; 
 					} 
 				}
 
-				if (b >= e && a > c) {
+				if (elcY >= cibY && elcX > cibX) {
 					if (elc.transform.rotation.eulerAngles.z <= 125 && acces) { 
 						Rot = 2; 
 						acces = false; 
 					} 
 				} 
-				if (b >= e && a > c) {
+				if (elcY >= cibY && elcX > cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 325 && acces) { 
 						Rot = 2; 
 						acces = false; 
 					} 
 				} 
-				if (b >= e && a > c) {
+				if (elcY >= cibY && elcX > cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 126 && acces) { 
 						Rot = 1; 
 						acces = false; 
@@ -140,37 +140,37 @@ public class rotateMt : MonoBehaviour {
 				}
 
 
-				if (b < e && a < c) {
+				if (elcY < cibY && elcX < cibX) {
 					if (elc.transform.rotation.eulerAngles.z <= 125 && acces) { 
 						Rot = 1; 
 						acces = false; 
 					} 
 				}
-				if (b < e && a < c) {
+				if (elcY < cibY && elcX < cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 325 && acces) { 
 						Rot = 1; 
 						acces = false; 
 					} 
 				}
-				if (b < e && a < c) {
+				if (elcY < cibY && elcX < cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 126 && acces) { 
 						Rot = 2; 
 						acces = false; 
 					} 
 				}
-				if (b < e && a > c) {
+				if (elcY < cibY && elcX > cibX) {
 					if (elc.transform.rotation.eulerAngles.z <= 45 && acces) { 
 						Rot = 2; 
 						acces = false; 
 					} 
 				} 
-				if (b < e && a > c) {
+				if (elcY < cibY && elcX > cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 225 && acces) { 
 						Rot = 2; 
 						acces = false; 
 					} 
 				} 
-				if (b < e && a > c) {
+				if (elcY < cibY && elcX > cibX) {
 					if (elc.transform.rotation.eulerAngles.z >= 46 && acces) { 
 						Rot = 1; 
 						acces = false; 
