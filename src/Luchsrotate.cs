@@ -235,7 +235,7 @@ public class Luchsrotate : MonoBehaviour {
 					
 					if (d ==1) {
 						
-						elc.GetComponent<Rigidbody2D>().isKinematic = false;;
+						elc.GetComponent<Rigidbody2D>().isKinematic = false;
 		        				
         				
                 		// Only z and w of the look rotation are kept, so the player turns in the
@@ -252,7 +252,7 @@ public class Luchsrotate : MonoBehaviour {
                 if (Rot == 2) {
                 	
 					if (d ==1) {
-						 elc.GetComponent<Rigidbody2D>().isKinematic = false;;
+						 elc.GetComponent<Rigidbody2D>().isKinematic = false;
         				
         				
                 		Quaternion targetRotation = Quaternion.LookRotation (closest.transform.position - transform.position, transform.TransformDirection (Vector3.left));

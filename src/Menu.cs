@@ -76,8 +76,6 @@ public class Menu : MonoBehaviour {
         i = 1f;
         
     }
-    private static System.Action<bool> ay;
-    private static System.Action<bool> az;
     // Update is called once per frame
     void Update () {
         

@@ -63,7 +63,7 @@ public class Rotateluch : MonoBehaviour {
 		}
 		else
 		{
-		speed = 0 + 45 ; 
+		speed = 45;
 		}
 		
 		if(bang == true)

@@ -72,7 +72,6 @@ public class rotate : MonoBehaviour {
 		if (SCH == 0) {
 			// PlayerPrefs.GetInt returns 0 for a missing key, so the tutorial also starts on the
 			// very first launch.
-			var flag = CanAnim.GetBool ("Tutor");
 			CanAnim.SetBool ("Tutor", true);
 		}
 
